@@ -1,0 +1,6 @@
+/// <summary>
+/// Has no members or references here.
+/// </summary>
+internal class EmptyClass
+{
+}
