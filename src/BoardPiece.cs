@@ -242,24 +242,23 @@ public class BoardPiece : MonoBehaviour
     }
 
     /// <summary>
-    /// Picks a sign for each axis from the direction to the centre. If either offset is exactly
-    /// zero, no branch matches, the piece never centres and IsZoomed stays false, so its button
-    /// never enables.
+    /// Picks a sign for each axis from the direction to the centre. An offset of exactly zero
+    /// counts as positive: that axis is already centred and stops at the first step.
     /// </summary>
     private void StartCentering(Transform piece, bool isDailyDouble)
     {
         magX = endPos.x - startPos.x;
         magY = endPos.y - startPos.y;
         
-        if (magX > 0f && magY > 0f)
+        if (magX >= 0f && magY >= 0f)
         {
             StartCoroutine(CenterPiece(piece, 1f, 1f, isDailyDouble));
         }
-        else if (magX < 0f && magY > 0f)
+        else if (magX < 0f && magY >= 0f)
         {
             StartCoroutine(CenterPiece(piece, -1f, 1f, isDailyDouble));
         }
-        else if (magX > 0f && magY < 0f)
+        else if (magX >= 0f && magY < 0f)
         {
             StartCoroutine(CenterPiece(piece, 1f, -1f, isDailyDouble));
         }

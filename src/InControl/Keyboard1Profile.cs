@@ -66,6 +66,7 @@ namespace InControl
 			AnalogMappings = new [] {
 				new InputControlMapping {
 					Handle = "Arrow Keys X",
+					Target = InputControlType.LeftStickX,
 					Source = KeyCodeAxis( KeyCode.A, KeyCode.D )
 				},
 				new InputControlMapping {

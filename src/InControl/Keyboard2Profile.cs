@@ -59,6 +59,7 @@ namespace InControl
 			AnalogMappings = new [] {
 				new InputControlMapping {
 					Handle = "Arrow Keys X",
+					Target = InputControlType.LeftStickX,
 					Source = KeyCodeAxis( KeyCode.J, KeyCode.L )
 				},
 				new InputControlMapping {

@@ -62,6 +62,7 @@ namespace InControl
 			AnalogMappings = new [] {
 				new InputControlMapping {
 					Handle = "Arrow Keys X",
+					Target = InputControlType.LeftStickX,
 					Source = KeyCodeAxis( KeyCode.F, KeyCode.H )
 				},
 				new InputControlMapping {

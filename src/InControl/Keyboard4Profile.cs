@@ -64,6 +64,7 @@ namespace InControl
 			AnalogMappings = new [] {
 				new InputControlMapping {
 					Handle = "Arrow Keys X",
+					Target = InputControlType.LeftStickX,
 					Source = KeyCodeAxis( KeyCode.P, KeyCode.RightBracket )
 				},
 				new InputControlMapping {
