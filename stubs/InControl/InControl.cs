@@ -89,7 +89,7 @@ namespace InControl
 
         internal InputDevice(UnityInputDeviceProfile profile)
         {
-            profile = profile;
+            this.profile = profile;
         }
 
         public string Name
