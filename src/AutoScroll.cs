@@ -26,11 +26,10 @@ public class AutoScroll : MonoBehaviour
     }
 
     /// <summary>
-    /// Stops the scrolling and puts the list back where it started.
+    /// Puts the list back where it started.
     /// </summary>
     public void Reset()
     {
-        canScroll = false;
         list.transform.localPosition = startPos;
     }
 }

@@ -14,11 +14,15 @@ public class CreditsPanel : MonoBehaviour
     private UIScrollList list;
     private int length;
     
+    void OnEnable()
+    {
+        GameManager.Instance.controller.SetSelectButtonMethod(null, string.Empty);
+        GameManager.Instance.controller.SetBackButtonMethod(this, "Back");
+    }
+    
     void Start()
     {
         ObjectManager.Set_Active(backButton, false);
-        GameManager.Instance.controller.SetSelectButtonMethod(null, string.Empty);
-        GameManager.Instance.controller.SetBackButtonMethod(this, "Back");
 
         if (version != null) { version.Text = "v" + GMBase.InstanceBase.Version; }
         if (gameTitle != null) { gameTitle.Text = GameManager.GAME; }

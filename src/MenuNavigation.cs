@@ -252,9 +252,7 @@ public class MenuNavigation : MonoBehaviour
         {
             if (index.x == removable[i].btnToRemove.x && index.y == removable[i].btnToRemove.y)
             {
-                // RemoveAt without stepping i back skips the element that slides into slot i. Two
-                // consecutive duplicates leave one behind.
-                removable.RemoveAt(i);
+                removable.RemoveAt(i--);
             }
         }
 
@@ -265,7 +263,7 @@ public class MenuNavigation : MonoBehaviour
             {
                 if (index.y == mSkippedIndex[i].y)
                 {
-                    mSkippedIndex.RemoveAt(i);
+                    mSkippedIndex.RemoveAt(i--);
                 }
             }
         }

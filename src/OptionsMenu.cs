@@ -25,15 +25,18 @@ public class OptionsMenu : MonoBehaviour
     private string sWebsite = string.Empty;
     private string sFilename = string.Empty;
     
-    IEnumerator Start()
+    void OnEnable()
     {
-        ObjectManager.Set_Active(backButton, false);
-        
         if (GameManager.Instance.controller != null)
         {
             GameManager.Instance.controller.SetSelectButtonMethod(null, string.Empty);
             GameManager.Instance.controller.SetBackButtonMethod(this, "Back");
         }
+    }
+    
+    IEnumerator Start()
+    {
+        ObjectManager.Set_Active(backButton, false);
 
         // Waits one frame before reading the state into the sliders.
         yield return null;

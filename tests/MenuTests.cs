@@ -85,6 +85,12 @@ public class MenuTests : SceneTest
         Assert.Equal(0f, list.transform.localPosition.y);
         Assert.Null(GameObject.Find("Credits_Panel"));
         Assert.Equal("Credits", Highlighted(Find<MenuNavigation>("Navigation")));
+
+        Do("Return");
+        Engine.Run(1f);
+        Assert.True(list.transform.localPosition.y > scrolled);
+        Do("click B");
+        Assert.Null(GameObject.Find("Credits_Panel"));
     }
 
     [Fact]
@@ -122,5 +128,9 @@ public class MenuTests : SceneTest
         Assert.NotNull(GameObject.Find("TitleScreen"));
         Assert.True(Find<UIButton>("A").controlIsEnabled);
         Assert.False(Find<UIButton>("B").controlIsEnabled);
+
+        Do("click A");
+        Do("click B");
+        Assert.Null(GameObject.Find("Options_Panel"));
     }
 }

@@ -69,6 +69,7 @@ public class NavigationTests : SceneTest
 
         GameObject third = nav.rows[0].columns[2].gameObject;
         nav.AddRemovableObject(third, new Vector2(0, 2), false);
+        nav.AddRemovableObject(third, new Vector2(0, 2), false);
         Assert.False(third.activeSelf);
         Do("DownArrow");
         Assert.Equal("03", Highlighted(nav));
@@ -77,6 +78,7 @@ public class NavigationTests : SceneTest
 
         nav.RemoveRemovableObject(third, new Vector2(0, 2));
         Assert.True(third.activeSelf);
+        Assert.Equal(2, nav.removable.Count);
         Do("UpArrow");
         Do("UpArrow");
         Assert.Equal("02", Highlighted(nav));
