@@ -68,7 +68,7 @@ public class DailyDouble : MonoBehaviour
         {
             button.controlIsEnabled = true;
         }
-        else
+        else if (button != null)
         {
             button.controlIsEnabled = false;
         }
@@ -84,7 +84,7 @@ public class DailyDouble : MonoBehaviour
             }
         }
 
-        if (button.controlIsEnabled && ControlsManager.Instance.GetA_Select())
+        if (button != null && button.controlIsEnabled && ControlsManager.Instance.GetA_Select())
         {
             DoDailyDouble();
         }

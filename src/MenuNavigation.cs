@@ -504,8 +504,9 @@ public class MenuNavigation : MonoBehaviour
     /// <summary>
     /// The parameter name is misleading: true means a positive axis, up or right. Vertical maps
     /// positive to decrease, while Horizontal and Both's column step invert it to an increase.
-    /// While the axis stays past 0.9 it waits 0.1 s; in Both it steps again each wait, so holding
-    /// the stick repeats about ten times a second.
+    /// Vertical and Horizontal step, wait 0.1 s and end, so a stick still held starts a fresh
+    /// step; Both steps again each wait. Either way holding the stick repeats about ten times a
+    /// second.
     /// </summary>
     public IEnumerator DelayButtonChange(bool decrease)
     {
@@ -515,11 +516,11 @@ public class MenuNavigation : MonoBehaviour
             case NavDirection.Vertical:
                 UpdateColumn(decrease);
 
-                while (decrease ? LS_Y >= 0.9f || DP_Y >= 0.9f : LS_Y <= -0.9f || DP_Y <= -0.9f)
+                if (decrease ? LS_Y >= 0.9f || DP_Y >= 0.9f : LS_Y <= -0.9f || DP_Y <= -0.9f)
                 {
                     yield return new WaitForSeconds(0.1f);
-                    // Cleared after the first wait, so a fresh coroutine can start while the stick
-                    // is still held.
+                    // Cleared after one wait, and this coroutine ends, so a fresh coroutine can
+                    // start while the stick is still held.
                     startedButton = false;
                 }
                 break;
@@ -527,7 +528,7 @@ public class MenuNavigation : MonoBehaviour
             case NavDirection.Horizontal:
                 UpdateColumn(!decrease);
 
-                while (decrease ? LS_X >= 0.9f || DP_X >= 0.9f : LS_X <= -0.9f || DP_X <= -0.9f)
+                if (decrease ? LS_X >= 0.9f || DP_X >= 0.9f : LS_X <= -0.9f || DP_X <= -0.9f)
                 {
                     yield return new WaitForSeconds(0.1f);
                     startedButton = false;
@@ -542,14 +543,12 @@ public class MenuNavigation : MonoBehaviour
                         UpdateColumn(!decrease);
 
                         yield return new WaitForSeconds(0.1f);
-                        startedButton = false;
                     }
                     while (LS_Y >= 0.9f || DP_Y >= 0.9f)
                     {
                         UpdateRow(decrease);
 
                         yield return new WaitForSeconds(0.1f);
-                        startedButton = false;
                     }
                 }
                 else
@@ -559,16 +558,15 @@ public class MenuNavigation : MonoBehaviour
                         UpdateColumn(!decrease);
 
                         yield return new WaitForSeconds(0.1f);
-                        startedButton = false;
                     }
                     while (LS_Y <= -0.9f || DP_Y <= -0.9f)
                     {
                         UpdateRow(decrease);
 
                         yield return new WaitForSeconds(0.1f);
-                        startedButton = false;
                     }
                 }
+                startedButton = false;
                 break;
         }
     }
@@ -1028,12 +1026,13 @@ public class MenuNavigation : MonoBehaviour
     /// <param name="resetBoth">If we should reset both the Row and Column Indexes</param>
     public void Reset(bool resetBoth)
     {
-        // Moves only the indices; the highlight follows on the next Update.
+        // Moves only the indices, past skipped slots; the highlight follows on the next Update.
         mColumnIndex = 0;
         if (resetBoth)
         {
             mRowIndex = 0;
         }
+        CheckForValidIndex(true, false);
     }
 
     /// <summary>

@@ -155,7 +155,7 @@ public class OptionsMenu : MonoBehaviour
             SaveWeb();
         }
         
-        fMute = mute.Value;
+        if (mute != null) { fMute = mute.Value; }
     }
     
     /// <summary>
@@ -166,6 +166,8 @@ public class OptionsMenu : MonoBehaviour
     {
         GameManager.Instance.controller.TransitionToMainMenu();
         
+        // Before Start has read the settings into the sliders there is nothing to save.
+        if (!canUpdate) { return; }
         SaveMute();
         SaveDailyChange();
         SaveThinkChange();
@@ -187,16 +189,17 @@ public class OptionsMenu : MonoBehaviour
     }
     
     /// <summary>
-    /// A field is copied to the manager only when it differs from its starting value.
+    /// A field is copied to the manager when it differs from its starting value, or once the
+    /// manager holds a value, so that typing the starting value back is saved too.
     /// </summary>
     private void SaveWeb()
     {
-        if (website.Text != sWebsite)
+        if (website.Text != sWebsite || GameManager.Instance.websiteURL != string.Empty)
         {
             GameManager.Instance.websiteURL = website.Text;
         }
         
-        if (filename.Text != sFilename)
+        if (filename.Text != sFilename || GameManager.Instance.filenameWeb != string.Empty)
         {
             GameManager.Instance.filenameWeb = filename.Text;
         }

@@ -44,9 +44,9 @@ public class TexturePackerToSprite : MonoBehaviour {
 		{
             //Checks if the current line has the sprite that we want. We'll assume the sprite's file type is 'png'
 			string line = lines[i].Trim();
-            // Substring match, so a name that ends with spriteName (such as "bigbtn" for "btn")
-            // also matches.
-            if (line.Contains(spriteName + ".png"))
+            // Matches the quoted name, so a name that ends with spriteName (such as "bigbtn" for
+            // "btn") does not.
+            if (line.Contains("\"" + spriteName + ".png\""))
 		    {
 		        rectInfo = lines[i + 2];
             }

@@ -115,13 +115,13 @@ public class ZoomPiece : MonoBehaviour
         {
             button.controlIsEnabled = true;
         }
-        else
+        else if (button != null)
         {
             button.controlIsEnabled = false;
         }
 
         // Confirm input works only once the piece is centred.
-        if (button.controlIsEnabled && ControlsManager.Instance.GetA_Select())
+        if (button != null && button.controlIsEnabled && ControlsManager.Instance.GetA_Select())
         {
             AppendQuestion();
         }

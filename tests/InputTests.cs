@@ -15,7 +15,7 @@ public class InputTests : SceneTest
             { KeyCode.A, KeyCode.D, KeyCode.S, KeyCode.W, KeyCode.Q, KeyCode.E },
             { KeyCode.J, KeyCode.L, KeyCode.K, KeyCode.I, KeyCode.O, KeyCode.U },
             { KeyCode.F, KeyCode.H, KeyCode.G, KeyCode.T, KeyCode.R, KeyCode.Y },
-            { KeyCode.P, KeyCode.RightBracket, KeyCode.LeftBracket, KeyCode.Underscore, KeyCode.Alpha0, KeyCode.Equals },
+            { KeyCode.P, KeyCode.RightBracket, KeyCode.LeftBracket, KeyCode.Minus, KeyCode.Alpha0, KeyCode.Equals },
         };
 
         for (int p = 0; p < 4; p++)

@@ -59,8 +59,11 @@ public class MenuTests : SceneTest
 
         Do("set Mute 0");
         Assert.Equal(1f, SoundManager.Instance.GetSource("Theme_Music").volume);
+        Do("set Website http://example.org/other");
+        Do("set Website");
         Do("Escape");
         Assert.Equal(1f, PlayerPrefs.GetFloat(GameManager.GAME + "mute"));
+        Assert.Equal(string.Empty, GameManager.Instance.websiteURL);
     }
 
     [Fact]

@@ -85,6 +85,9 @@ public class NavigationTests : SceneTest
         Do("UpArrow");
         Do("UpArrow");
         Assert.Equal("01", Highlighted(nav));
+        Do("DownArrow");
+        nav.Reset();
+        Assert.Equal("01", Highlighted(nav));
     }
 
     [Fact]
@@ -110,6 +113,15 @@ public class NavigationTests : SceneTest
         Do("L");
         Assert.Equal("02", Highlighted(horizontal));
         Assert.Equal("01", Highlighted(player2));
+
+        // A stick held for a second repeats at a steady rate, about ten steps a second.
+        MenuNavigation held = Grid(1, 30, MenuNavigation.NavDirection.Vertical);
+        MenuNavigation heldBoth = Grid(30, 1, MenuNavigation.NavDirection.Both);
+        Engine.Frame();
+        Input.PressKey(KeyCode.S);
+        Engine.Run(1f);
+        Assert.InRange(held.ColumnIndex, 8, 11);
+        Assert.InRange(heldBoth.RowIndex, 8, 11);
     }
 
     [Fact]

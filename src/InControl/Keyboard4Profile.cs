@@ -70,7 +70,7 @@ namespace InControl
 				new InputControlMapping {
 					Handle = "Arrow Keys Y",
 					Target = InputControlType.LeftStickY,
-					Source = KeyCodeAxis( KeyCode.LeftBracket, KeyCode.Underscore )
+					Source = KeyCodeAxis( KeyCode.LeftBracket, KeyCode.Minus )
 				}
 			};
 		}

@@ -65,7 +65,7 @@ namespace UnityEngine
     {
         None, Return, Escape, UpArrow, DownArrow, LeftArrow, RightArrow,
         A, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, Y, Z,
-        Alpha0, Period, Equals, Semicolon, Quote, LeftBracket, RightBracket, Underscore,
+        Alpha0, Period, Equals, Semicolon, Quote, LeftBracket, RightBracket, Minus,
     }
 
     public class Camera : Behaviour
