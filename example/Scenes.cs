@@ -187,7 +187,7 @@ public static class Scenes
                 tiles[c, r].Answer = clues[c, r - 1, 0];
                 tiles[c, r].Question = clues[c, r - 1, 1];
                 tiles[c, r].IsDailyDouble = c == 0 && r == 2;
-                tiles[c, r].ShowAmout();
+                tiles[c, r].ShowAmount();
                 tiles[c, r].EnableButton();
             }
         }

@@ -93,7 +93,7 @@ public class BoardPiece : MonoBehaviour
     /// Shows the dollar value and wires the button to SpawnSelection by method name, so renaming
     /// SpawnSelection breaks the click.
     /// </summary>
-    public void ShowAmout()
+    public void ShowAmount()
     {
         if (gameTitle != null) { gameTitle.Text = string.Empty; }
 

@@ -277,7 +277,7 @@ public class MenuNavigation : MonoBehaviour
         mColumnIndex = (int)index.y;
 
         // Moves the highlight immediately so it is correct before the first Update.
-        MoveHightlight(rows[mRowIndex].columns[mColumnIndex]);
+        MoveHighlight(rows[mRowIndex].columns[mColumnIndex]);
     }
 
     /// <summary>
@@ -445,7 +445,7 @@ public class MenuNavigation : MonoBehaviour
 
         // Runs every frame so the highlight follows the index even when the coroutine changes it
         // between frames.
-        MoveHightlight(rows[mRowIndex].columns[mColumnIndex]);
+        MoveHighlight(rows[mRowIndex].columns[mColumnIndex]);
     }
 
     private void CheckHorizontal()
@@ -494,7 +494,7 @@ public class MenuNavigation : MonoBehaviour
         }
     }
 
-    public void MoveHightlight(Transform location)
+    public void MoveHighlight(Transform location)
     {
         // Pulls the highlight 0.01 toward the camera on z so it draws in front of the button.
         Vector3 newLocation = new Vector3(location.position.x, location.position.y, (location.position.z - 0.01f));
