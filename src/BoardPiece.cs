@@ -288,16 +288,14 @@ public class BoardPiece : MonoBehaviour
     private IEnumerator CenterPiece(Transform piece, float dirX, float dirY, bool isDailyDouble)
     {
         int cond = 0;
-        float dX = dirX;
-        float dY = dirY;
 
-        float tempX = dirX;
-        float tempY = dirY;
+        float moveX = dirX;
+        float moveY = dirY;
         
         while (cond < 1)
         {
             // Both axes have reached or passed the centre.
-            if (tempX == 0f && tempY == 0f)
+            if (moveX == 0f && moveY == 0f)
             {
                 cond = 1;
                 break;
@@ -307,14 +305,14 @@ public class BoardPiece : MonoBehaviour
             {
                 if (piece.localPosition.x >= endPos.x)
                 {
-                    tempX = 0f;
+                    moveX = 0f;
                 }
             }
             else
             {
                 if (piece.localPosition.x <= endPos.x)
                 {
-                    tempX = 0f;
+                    moveX = 0f;
                 }
             }
 
@@ -322,29 +320,29 @@ public class BoardPiece : MonoBehaviour
             {
                 if (piece.localPosition.y >= endPos.y)
                 {
-                    tempY = 0f;
+                    moveY = 0f;
                 }
             }
             else
             {
                 if (piece.localPosition.y <= endPos.y)
                 {
-                    tempY = 0f;
+                    moveY = 0f;
                 }
             }
             
-            // magX already carries the sign, and tempX is that same sign or 0. With dX equal to
-            // tempX, the product is |magX|/8 in the direction of magX, or zero once the axis has
-            // arrived.
+            // magX already carries the sign, and moveX is that same sign (dirX) until the axis
+            // arrives, then 0. The product is |magX|/8 in the direction of magX, or zero once the
+            // axis has arrived.
             piece.localPosition += new Vector3(
-                cSpeed * (magX * 0.5f) * tempX * dX, 
-                cSpeed * (magY * 0.5f) * tempY * dY, 
+                cSpeed * (magX * 0.5f) * moveX * dirX, 
+                cSpeed * (magY * 0.5f) * moveY * dirY, 
                 0f);
 
             yield return new WaitForSeconds(0.05f);
         }
         
-        if (tempX == 0f && tempY == 0f)
+        if (moveX == 0f && moveY == 0f)
         {
             // Snaps to the exact centre to remove any overshoot from the last step, then marks the
             // piece zoomed, which enables its button.

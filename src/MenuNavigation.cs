@@ -502,21 +502,21 @@ public class MenuNavigation : MonoBehaviour
     }
 
     /// <summary>
-    /// The parameter name is misleading: true means a positive axis, up or right. Vertical maps
-    /// positive to decrease, while Horizontal and Both's column step invert it to an increase.
+    /// True means a positive axis, up or right. Vertical maps it to a decrease, while Horizontal
+    /// and Both's column step invert it to an increase.
     /// Vertical and Horizontal step, wait 0.1 s and end, so a stick still held starts a fresh
     /// step; Both steps again each wait. Either way holding the stick repeats about ten times a
     /// second.
     /// </summary>
-    public IEnumerator DelayButtonChange(bool decrease)
+    public IEnumerator DelayButtonChange(bool positive)
     {
         startedButton = true;
         switch (direction)
         {
             case NavDirection.Vertical:
-                UpdateColumn(decrease);
+                UpdateColumn(positive);
 
-                if (decrease ? LS_Y >= 0.9f || DP_Y >= 0.9f : LS_Y <= -0.9f || DP_Y <= -0.9f)
+                if (positive ? LS_Y >= 0.9f || DP_Y >= 0.9f : LS_Y <= -0.9f || DP_Y <= -0.9f)
                 {
                     yield return new WaitForSeconds(0.1f);
                     // Cleared after one wait, and this coroutine ends, so a fresh coroutine can
@@ -526,9 +526,9 @@ public class MenuNavigation : MonoBehaviour
                 break;
 
             case NavDirection.Horizontal:
-                UpdateColumn(!decrease);
+                UpdateColumn(!positive);
 
-                if (decrease ? LS_X >= 0.9f || DP_X >= 0.9f : LS_X <= -0.9f || DP_X <= -0.9f)
+                if (positive ? LS_X >= 0.9f || DP_X >= 0.9f : LS_X <= -0.9f || DP_X <= -0.9f)
                 {
                     yield return new WaitForSeconds(0.1f);
                     startedButton = false;
@@ -536,17 +536,17 @@ public class MenuNavigation : MonoBehaviour
                 break;
 
             case NavDirection.Both:
-                if (decrease)
+                if (positive)
                 {
                     while (LS_X >= 0.9f || DP_X >= 0.9f)
                     {
-                        UpdateColumn(!decrease);
+                        UpdateColumn(!positive);
 
                         yield return new WaitForSeconds(0.1f);
                     }
                     while (LS_Y >= 0.9f || DP_Y >= 0.9f)
                     {
-                        UpdateRow(decrease);
+                        UpdateRow(positive);
 
                         yield return new WaitForSeconds(0.1f);
                     }
@@ -555,13 +555,13 @@ public class MenuNavigation : MonoBehaviour
                 {
                     while (LS_X <= -0.9f || DP_X <= -0.9f)
                     {
-                        UpdateColumn(!decrease);
+                        UpdateColumn(!positive);
 
                         yield return new WaitForSeconds(0.1f);
                     }
                     while (LS_Y <= -0.9f || DP_Y <= -0.9f)
                     {
-                        UpdateRow(decrease);
+                        UpdateRow(positive);
 
                         yield return new WaitForSeconds(0.1f);
                     }
@@ -688,7 +688,7 @@ public class MenuNavigation : MonoBehaviour
     {
         Vector2 validIndex = new Vector2(0, 0);
 
-        bool startCheck = false;
+        bool done = false;
         bool wrap = false;
 
         //Check if we can even continue since this is BOTH vertical and horizontal controls.
@@ -733,7 +733,7 @@ public class MenuNavigation : MonoBehaviour
             // the row's last column.
             for (int i = iCol; i >= 0; i--)
             {
-                if (startCheck)
+                if (done)
                 {
                     break;
                 }
@@ -747,7 +747,7 @@ public class MenuNavigation : MonoBehaviour
                 if (!IsBadIndex(iRow, i))
                 {
                     validIndex = new Vector2(iRow, i);
-                    startCheck = true;
+                    done = true;
                     break;
                 }
 
@@ -756,7 +756,7 @@ public class MenuNavigation : MonoBehaviour
                 {
                     // iCol + 1 undoes the caller's decrement, leaving the cursor where it was.
                     validIndex = new Vector2(iRow, iCol + 1);
-                    startCheck = true;
+                    done = true;
                     break;
                 }
                 else if (i <= 0 && wrapHighlight)
@@ -792,7 +792,7 @@ public class MenuNavigation : MonoBehaviour
             // The same scan upward. At the last column it stops with iCol - 1 or wraps to 0.
             for (int i = iCol; i < rows[iRow].columns.Length; i++)
             {
-                if (startCheck)
+                if (done)
                 {
                     break;
                 }
@@ -807,7 +807,7 @@ public class MenuNavigation : MonoBehaviour
                 if (!IsBadIndex(iRow, i))
                 {
                     validIndex = new Vector2(iRow, i);
-                    startCheck = true;
+                    done = true;
                     break;
                 }
 
@@ -815,7 +815,7 @@ public class MenuNavigation : MonoBehaviour
                 if (i >= ColumnMax(iRow) && !wrapHighlight)
                 {
                     validIndex = new Vector2(iRow, iCol - 1);
-                    startCheck = true;
+                    done = true;
                     break;
                 }
                 else if (i >= ColumnMax(iRow) && wrapHighlight)
@@ -846,7 +846,7 @@ public class MenuNavigation : MonoBehaviour
             // The row version of the downward scan, with the column held fixed.
             for (int i = iRow; i >= 0; i--)
             {
-                if (startCheck)
+                if (done)
                 {
                     break;
                 }
@@ -860,7 +860,7 @@ public class MenuNavigation : MonoBehaviour
                 if (!IsBadIndex(i, iCol))
                 {
                     validIndex = new Vector2(i, iCol);
-                    startCheck = true;
+                    done = true;
                     break;
                 }
 
@@ -868,7 +868,7 @@ public class MenuNavigation : MonoBehaviour
                 if (i <= 0 && !wrapHighlight)
                 {
                     validIndex = new Vector2(iRow + 1, iCol);
-                    startCheck = true;
+                    done = true;
                     break;
                 }
                 else if (i <= 0 && wrapHighlight)
@@ -902,7 +902,7 @@ public class MenuNavigation : MonoBehaviour
 
             for (int i = iRow; i < rows.Length; i++)
             {
-                if (startCheck)
+                if (done)
                 {
                     break;
                 }
@@ -917,7 +917,7 @@ public class MenuNavigation : MonoBehaviour
                 if (!IsBadIndex(i, iCol))
                 {
                     validIndex = new Vector2(i, iCol);
-                    startCheck = true;
+                    done = true;
                     break;
                 }
 
@@ -926,7 +926,7 @@ public class MenuNavigation : MonoBehaviour
                 {
                     // iRow - 1 undoes the caller's increment, leaving the cursor where it was.
                     validIndex = new Vector2(iRow - 1, iCol);
-                    startCheck = true;
+                    done = true;
                     break;
                 }
                 else if (i >= RowMax() && wrapHighlight)
@@ -988,12 +988,12 @@ public class MenuNavigation : MonoBehaviour
     private Vector2 FindFirstValidIndex()
     {
         Vector2 value = new Vector2(0, 0);
-        bool cont = false;
+        bool found = false;
 
         // Scans row by row and takes the first column that is not skipped.
         for (int i = 0; i < rows.Length; i++)
         {
-            if (cont)
+            if (found)
             {
                 break;
             }
@@ -1003,7 +1003,7 @@ public class MenuNavigation : MonoBehaviour
                 if (!IsBadIndex(i, j))
                 {
                     value = new Vector2(i, j);
-                    cont = true;
+                    found = true;
                     break;
                 }
             }

@@ -80,7 +80,7 @@ public class TexturePackerToSprite : MonoBehaviour {
 	private TextAsset GetFile(string fileName)
 	{
 		TextAsset returnFile = null;
-		bool noFile = false;
+		bool found = false;
 		
 		// Caches loaded files by name. A failed load is cached as null but skipped by the null
 		// check, so it is retried next time.
@@ -89,11 +89,11 @@ public class TexturePackerToSprite : MonoBehaviour {
 			if(textFiles[i] != null && textFiles[i].name == fileName)
 			{
 				returnFile = textFiles[i];
-				noFile = true;	
+				found = true;	
 			}
 		}
 		
-		if(!noFile)
+		if(!found)
 		{
             returnFile = ObjectManager.LoadResource("Files/", fileName) as TextAsset;
             textFiles.Add(returnFile);
