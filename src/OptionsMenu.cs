@@ -180,12 +180,12 @@ public class OptionsMenu : MonoBehaviour
 
     private void SaveDailyChange()
     {
-        GameManager.Instance.autoDailyDouble = autoDaily.Value == 1f ? true : false;
+        GameManager.Instance.autoDailyDouble = autoDaily.Value == 1f;
     }
 
     private void SaveThinkChange()
     {
-        GameManager.Instance.autoThinkMusic = autoThink.Value == 1f ? true : false;
+        GameManager.Instance.autoThinkMusic = autoThink.Value == 1f;
     }
     
     /// <summary>

@@ -27,7 +27,7 @@ public class TexturePackerToSprite : MonoBehaviour {
 
         if (sprite != null)
         {
-            ((SpriteRoot)sprite).SetUVsFromPixelCoords(rect);
+            sprite.SetUVsFromPixelCoords(rect);
             sprite.SetLowerLeftPixel(leftPixel);
             sprite.SetPixelDimensions(pixDimen);
         }
